@@ -22,7 +22,7 @@ namespace Backup {
         /// form.
         /// </summary>
         private bool   activeWait = true;
-        private string backupLoc  = Path.Combine(Application.StartupPath, "backup");
+        private string backupLoc  = Path.Combine(Application.StartupPath, "Backup");
 
         private bool   failed = false;
         private string mySQLVers = "";

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Threading; 
@@ -171,7 +170,7 @@ namespace Backup
             if (openFileDialog1.ShowDialog().Equals(DialogResult.OK))
             {
                 fileSelected = openFileDialog1.FileName;
-                string[] filSel = fileSelected.Split(new string[] { "\\" }, StringSplitOptions.None);
+                string[] filSel = fileSelected.Split(new string[] { "\\", "/" }, StringSplitOptions.None);
                 if (filSel.Length > 1)
                 {
                     fileSelected = filSel[filSel.Length - 1];

@@ -6,13 +6,13 @@ using System.Windows.Forms;
 namespace renvavan.dblayer.config
 {
     /// <summary>
-    /// Entries read from Conf\DBConfigXML.xml under the startup folder. A missing or unreadable
+    /// Entries read from conf\DBConfigXML.xml under the startup folder. A missing or unreadable
     /// file, or a null result, gives an empty list, so confs is non-null after either constructor.
     /// </summary>
     public class DBConfigCollection
     {
         private List<DBConfiguration> confs = null;
-        protected string pathFileConfig = Application.StartupPath + "\\Conf\\DBConfigXML.xml";
+        protected string pathFileConfig = Application.StartupPath + "\\conf\\DBConfigXML.xml";
 
         public List<DBConfiguration> Confs
         {
