@@ -167,10 +167,11 @@ namespace Backup.Tests
                 Form[] forms;
                 try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
                 catch (InvalidOperationException) { continue; }
-                foreach (Form form in forms.Where(f => !seen.Contains(f)))
+                // A form without its window yet is tried again at the next round.
+                foreach (Form form in forms.Where(f => !seen.Contains(f) && f.IsHandleCreated))
                 {
-                    try { Handle(form); seen.Add(form); }
-                    catch (InvalidOperationException) { } // no window yet: tried again
+                    Handle(form);
+                    seen.Add(form);
                 }
             }
         }
@@ -179,9 +180,10 @@ namespace Backup.Tests
         {
             if (form.GetType() == messageText.DeclaringType)
             {
+                // Recorded before it is answered, so that the caller finds it once the box is gone.
+                lock (messages) messages.Add((string)messageText.GetValue(form));
                 DialogResult result = form.CancelButton != null && form.AcceptButton != form.CancelButton ? Answer : DialogResult.OK;
                 form.BeginInvoke(new MethodInvoker(() => form.DialogResult = result));
-                lock (messages) messages.Add((string)messageText.GetValue(form));
             }
             else if (form.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm")
                 form.BeginInvoke(new MethodInvoker(() => form.AcceptButton.PerformClick()));
