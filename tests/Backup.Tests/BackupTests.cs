@@ -55,7 +55,7 @@ namespace Backup.Tests
             Run.Mode(true, false, dest);
             using (var dialogs = new Dialogs())
             {
-                new BackupRestore().RunAutoBackUP(Db.Server, "bktest_missing", Db.User, Db.Password, Db.Port, dest);
+                Run.Unattended("bktest_missing", Db.Password, dest);
 
                 dialogs.WaitFor("Unknown database 'bktest_missing'");
                 dialogs.WaitFor("Backup non effettuato!");
@@ -71,7 +71,7 @@ namespace Backup.Tests
             Run.Mode(true, false);
             using (var dialogs = new Dialogs())
             {
-                new BackupRestore().RunAutoBackUP(Db.Server, Source, Db.User, "sbagliata", Db.Port, "");
+                Run.Unattended(Source, "sbagliata", "");
 
                 Assert.Equal(new[] { "Connessione non valida! Impossibile effettuare l'operazione di backup." }, dialogs.Messages);
                 Assert.Empty(Directory.GetFiles(Run.Folder("Backup")));

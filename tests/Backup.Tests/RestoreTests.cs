@@ -43,7 +43,7 @@ namespace Backup.Tests
             using (var dialogs = new Dialogs())
             {
                 Run.Mode(false, true);
-                new BackupRestore().RunAutoBackUP(Db.Server, "bktest_copy", Db.User, Db.Password, Db.Port, zip);
+                Run.Unattended("bktest_copy", Db.Password, zip);
                 dialogs.WaitFor("Restore completato!");
             }
             Assert.Equal(3, Db.Count("bktest_copy", "clienti"));
@@ -60,13 +60,13 @@ namespace Backup.Tests
             using (var dialogs = new Dialogs())
             {
                 dialogs.Answer = DialogResult.No;
-                new BackupRestore().RunAutoBackUP(Db.Server, "bktest_copy", Db.User, Db.Password, Db.Port, zip);
+                Run.Unattended("bktest_copy", Db.Password, zip);
                 dialogs.WaitFor("Esiste già il database bktest_copy");
                 Assert.Equal(4, Db.Count("bktest_copy", "clienti"));
                 AssertNoDumpLeft();
 
                 dialogs.Answer = DialogResult.Yes;
-                new BackupRestore().RunAutoBackUP(Db.Server, "bktest_copy", Db.User, Db.Password, Db.Port, zip);
+                Run.Unattended("bktest_copy", Db.Password, zip);
                 dialogs.WaitFor("Restore completato!");
             }
             Assert.Equal(3, Db.Count("bktest_copy", "clienti"));
@@ -79,7 +79,7 @@ namespace Backup.Tests
             Run.Mode(false, true);
             using (var dialogs = new Dialogs())
             {
-                new BackupRestore().RunAutoBackUP(Db.Server, "bktest_copy", Db.User, "sbagliata", Db.Port, zip);
+                Run.Unattended("bktest_copy", "sbagliata", zip);
                 Assert.Equal(new[] { "Connessione non valida! Impossibile effettuare l'operazione di restore." }, dialogs.Messages);
             }
             AssertNoDumpLeft();

@@ -106,11 +106,21 @@ namespace Backup.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        /// <summary>What Program's BCK and RST branches do once they have set the mode.</summary>
+        public static void Unattended(string db, string password, string last)
+        {
+            BackupRestore backupRestore = new BackupRestore();
+            backupRestore.init();
+            backupRestore.RunAutoBackUP(Db.Server, db, Db.User, password, Db.Port, last);
+            backupRestore.Dispose();
+            backupRestore.Close();
+        }
+
         /// <summary>Unattended backup as Program's BCK branch runs it; returns the zip made.</summary>
         public static string AutoBackup(string db, string destFolder, Dialogs dialogs)
         {
             Mode(true, false, destFolder);
-            new BackupRestore().RunAutoBackUP(Db.Server, db, Db.User, Db.Password, Db.Port, destFolder);
+            Unattended(db, Db.Password, destFolder);
             dialogs.WaitFor("Backup Completato!");
             return Directory.GetFiles(destFolder, db + "_*.zip").Single();
         }
