@@ -41,7 +41,9 @@ namespace Backup {
         /// <summary>
         /// BCK: last is the destination folder of the backup. RST: last is the zip to restore.
         /// The restore goes on after RunAutoRestore returns, and its Completed handler still uses
-        /// the Restore form, so that form is neither disposed here nor owned by this window.
+        /// the Restore form, so that form is neither disposed here nor owned by this window: it is
+        /// disposed when the process exits, so that the finalizer does not lay it out with freed
+        /// fonts.
         /// </summary>
         public void RunAutoBackUP(string serverName, string dbName, string username, string password, string port, string last) {
             if (Program._BackUpMode) {
@@ -50,7 +52,9 @@ namespace Backup {
                 }
             }
             else if (Program._RestoreMode) {
-                new Restore().RunAutoRestore(serverName, dbName, username, password, port, last);
+                Restore restore = new Restore();
+                AppDomain.CurrentDomain.ProcessExit += delegate { restore.Dispose(); };
+                restore.RunAutoRestore(serverName, dbName, username, password, port, last);
             }
         }
 
