@@ -20,11 +20,12 @@ namespace Backup.Tests
                 var pc = new ProcessCaller(form);
                 pc.FileName = "/bin/sh";
                 pc.Arguments = "-c \"echo uno; echo 'Warning: innocuo' >&2; echo rotto >&2\"";
+                // Unshown form: the two reader threads raise these at once, so add one at a time.
                 var lines = new List<string>();
-                pc.StdOutReceived += (s, e) => lines.Add("out " + e.Text);
-                pc.StdErrReceived += (s, e) => lines.Add("err " + e.Text);
-                pc.Completed += (s, e) => lines.Add("completed");
-                pc.Cancelled += (s, e) => lines.Add("cancelled");
+                pc.StdOutReceived += (s, e) => { lock (lines) lines.Add("out " + e.Text); };
+                pc.StdErrReceived += (s, e) => { lock (lines) lines.Add("err " + e.Text); };
+                pc.Completed += (s, e) => { lock (lines) lines.Add("completed"); };
+                pc.Cancelled += (s, e) => { lock (lines) lines.Add("cancelled"); };
 
                 pc.Start();
                 pc.WaitUntilDone();
