@@ -114,12 +114,10 @@ namespace Backup {
                         // share that id, the last one wins.
                         if (dbconf.IdConfig.Equals("fpgestdb")) {
                             comboBox_server.Text = dbconf.DBServer;
-                            // If the port text does not parse, TryParse sets port to 0, not 3306.
-                            // Assigning 0 to nud_port then falls below its minimum of 1 and
-                            // throws, which the catch swallows and the remaining fields are not
-                            // filled.
+                            // A port text that does not parse (TryParse then gives 0, below
+                            // nud_port's minimum of 1) leaves the default 3306.
                             int port = 3306;
-                            Int32.TryParse(dbconf.Port, out port);
+                            if (!Int32.TryParse(dbconf.Port, out port)) port = 3306;
                             nud_port.Value = port;
                             // SelectedText only places text in the edit box. The real selection
                             // comes from the list that initComboBoxDatabase binds afterwards.
@@ -438,12 +436,21 @@ namespace Backup {
 
             startWaitForm();
 
-            // Grants are applied before the dump runs, so the batch file can read the database
-            // with this user.
-            Utility.setGrantOnDbForUser(conn, tb_UserID.Text, cb_database.Text);
+            // A step that throws while the wait form runs still ends it, and the pause lets the
+            // wait thread close its form before the exception goes on.
+            try {
+                // Grants are applied before the dump runs, so the batch file can read the database
+                // with this user.
+                Utility.setGrantOnDbForUser(conn, tb_UserID.Text, cb_database.Text);
 
-            //modifico il file di configurazione in base ai parametri inseriti
-            modBackupFile();
+                //modifico il file di configurazione in base ai parametri inseriti
+                modBackupFile();
+            }
+            catch (Exception) {
+                activeWait = false;
+                Thread.Sleep(2000);
+                throw;
+            }
             //richiamo il bat
             renvavan.fpgest.services.dbtools.ProcessCaller pc = new renvavan.fpgest.services.dbtools.ProcessCaller(this);
             //::Verifico versione MySQL server
@@ -579,6 +586,8 @@ namespace Backup {
             }
             catch (Exception ex)
             {
+                activeWait = false;
+                Thread.Sleep(2000);
                 MessageBox.Show(ex.Message, "Execute RunAutoBackUP Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Environment.ExitCode = 0;
             }

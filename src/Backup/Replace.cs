@@ -17,19 +17,19 @@ namespace Backup
         }
         public void save()
         {
-            StreamReader reader = new StreamReader(originFile);
-            StreamWriter writer = new StreamWriter(destFile);
-            string buffer = "";
-            while ((buffer = reader.ReadLine()) != null)
+            using (StreamReader reader = new StreamReader(originFile))
+            using (StreamWriter writer = new StreamWriter(destFile))
             {
-                if (!matchWorld.Equals(""))
+                string buffer = "";
+                while ((buffer = reader.ReadLine()) != null)
                 {
-                    buffer = buffer.Replace(matchWorld, replacement);
+                    if (!matchWorld.Equals(""))
+                    {
+                        buffer = buffer.Replace(matchWorld, replacement);
+                    }
+                    writer.WriteLine(buffer);
                 }
-                writer.WriteLine(buffer);
             }
-            reader.Close();
-            writer.Close();
         }
     }
 }

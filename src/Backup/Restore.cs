@@ -201,20 +201,31 @@ namespace Backup
             startWaitForm();
             FastZip fastZip = new FastZip();
 
-            //estraggo il restore nella cartella di origine (selectionPath) che sarà la stessa del file di origine
-             fastZip.ExtractZip(fileSelCompletePath , selectionPath, "");
-
-            // The restore pipeline reads the dump only from the Backup folder under the startup
-            // path, so a dump extracted anywhere else is copied there first, replacing any earlier
-            // file of the same name.
-            if ( !selectionPath.Equals ( Path.Combine (Application.StartupPath , "Backup"), StringComparison.InvariantCultureIgnoreCase) )
+            // An extraction or copy that throws, or a dump that is then not found, still ends the
+            // wait form; the pause lets the wait thread close it before the exception goes on.
+            try
             {
-                if (File.Exists(Path.Combine (Path.Combine(Application.StartupPath, "Backup"),fileToRestore)))
+                //estraggo il restore nella cartella di origine (selectionPath) che sarà la stessa del file di origine
+                fastZip.ExtractZip(fileSelCompletePath , selectionPath, "");
+
+                // The restore pipeline reads the dump only from the Backup folder under the startup
+                // path, so a dump extracted anywhere else is copied there first, replacing any earlier
+                // file of the same name.
+                if ( !selectionPath.Equals ( Path.Combine (Application.StartupPath , "Backup"), StringComparison.InvariantCultureIgnoreCase) )
                 {
-                    File.Delete (Path.Combine (Path.Combine(Application.StartupPath, "Backup"),fileToRestore));
+                    if (File.Exists(Path.Combine (Path.Combine(Application.StartupPath, "Backup"),fileToRestore)))
+                    {
+                        File.Delete (Path.Combine (Path.Combine(Application.StartupPath, "Backup"),fileToRestore));
+                    }
+                    File.Copy(Path.Combine(selectionPath, fileToRestore),
+                        Path.Combine(Path.Combine(Application.StartupPath, "Backup"), fileToRestore), false);
                 }
-                File.Copy(Path.Combine(selectionPath, fileToRestore),
-                    Path.Combine(Path.Combine(Application.StartupPath, "Backup"), fileToRestore), false);
+            }
+            catch (Exception)
+            {
+                activeWait = false;
+                System.Threading.Thread.Sleep(2000);
+                throw;
             }
 
             if (File.Exists(Path.Combine(Path.Combine(Application.StartupPath, "Backup"), fileToRestore)))
@@ -274,6 +285,8 @@ namespace Backup
                 pc.Completed += new EventHandler(processCaller_Completed);
                 pc.Start();
             }
+            else
+                activeWait = false;
         }
 
         // verifico l'esistenza del database
@@ -547,19 +560,20 @@ namespace Backup
 
         /// <summary>
         /// Unattended variant of the OK button. The parameter fileToRestore hides the field, so the
-        /// field is set explicitly. tb_dbFileBackup is not set here, so the old-name rewrite uses
-        /// whatever that box already holds. Any exception ends the restore without a message.
+        /// field is set explicitly. The old name comes from the file name, as when the file is
+        /// chosen in the form. Any exception ends the restore and the wait form with a message.
         /// </summary>
         internal void RunAutoRestore(string serverName, string dbName, string username, string password, string port, string fileToRestore)
         {
             try
             {
                 fileSelected = fileToRestore;
-                string[] filSel = fileSelected.Split(new string[] { "\\" }, StringSplitOptions.None);
+                string[] filSel = fileSelected.Split(new string[] { "\\", "/" }, StringSplitOptions.None);
                 if (filSel.Length > 1)
                 {
                     fileSelected = filSel[filSel.Length - 1];
                 }
+                initDefaultDataBase();
                 fileSelCompletePath = fileToRestore;
 
                 FileInfo fileInfo = new FileInfo(fileSelCompletePath);
@@ -643,9 +657,14 @@ namespace Backup
                     pc.Completed += new EventHandler(processCaller_Completed);
                     pc.Start();
                 }
+                else
+                    activeWait = false;
             }
             catch (Exception ex) 
             {
+                activeWait = false;
+                System.Threading.Thread.Sleep(2000);
+                MessageBox.Show(ex.Message, "Execute RunAutoRestore Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
         /// <summary>

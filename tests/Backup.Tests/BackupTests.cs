@@ -79,6 +79,40 @@ namespace Backup.Tests
         }
 
         [Fact]
+        public void BrokenConfigLine_EndsTheWaitForm_InTheFormAndInBck()
+        {
+            string file = Path.Combine(Run.Folder("conf"), "configBackupDB.txt");
+            string original = File.ReadAllText(file);
+            File.WriteAllText(file, "1:Server:localhost\n2:Porta:3306\n3:Database\n4:Data:\n5:Utente:\n6:Password:\n");
+            Run.InstallConfiguration(Source);
+            try
+            {
+                Run.Mode(true, true);
+                using (var dialogs = new Dialogs())
+                using (var backup = new Backup())
+                {
+                    backup.Show();
+                    Run.Find<ComboBox>(backup, "cb_database").SelectedValue = Source;
+                    Assert.Throws<IndexOutOfRangeException>(() => Run.Find<Button>(backup, "button1").PerformClick());
+                    Assert.True(Run.WaitFormEnded());
+                }
+
+                Run.Mode(true, false);
+                using (var dialogs = new Dialogs())
+                {
+                    Run.Unattended(Source, Db.Password, "");
+                    dialogs.WaitFor("Index was outside the bounds of the array");
+                    Assert.Equal(0, Environment.ExitCode);
+                    Assert.True(Run.WaitFormEnded());
+                }
+            }
+            finally
+            {
+                File.WriteAllText(file, original);
+            }
+        }
+
+        [Fact]
         public void Form_OpensFilledFromTheConfiguration_AndOkMakesTheZip()
         {
             Run.InstallConfiguration(Source);

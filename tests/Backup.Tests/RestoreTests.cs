@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace Backup.Tests
@@ -49,6 +50,52 @@ namespace Backup.Tests
             Assert.Equal(3, Db.Count("bktest_copy", "clienti"));
             Assert.Equal(2, Db.Count("bktest_copy", "ordini"));
             AssertNoDumpLeft();
+        }
+
+        [Fact]
+        public void Rst_DumpThatNamesItsSchema_LoadsUnderTheNewName()
+        {
+            // As a dump of mysqldump --databases names its schema.
+            string named = Path.Combine(Path.GetDirectoryName(zip), "bktest_named_01_01_26_000000.sql");
+            File.WriteAllText(named, "CREATE DATABASE IF NOT EXISTS `bktest_named`;\nUSE `bktest_named`;\n" +
+                "CREATE TABLE `bktest_named`.`t` (id INT);\nINSERT INTO `t` VALUES (1);\n");
+            string namedZip = Path.ChangeExtension(named, ".zip");
+            new FastZip().CreateZip(namedZip, Path.GetDirectoryName(zip), false, Path.GetFileName(named));
+            File.Delete(named);
+            Db.Drop("bktest_named");
+            Db.Drop("bktest_copy");
+            using (var dialogs = new Dialogs())
+            {
+                Run.Mode(false, true);
+                Run.Unattended("bktest_copy", Db.Password, namedZip);
+                dialogs.WaitFor("Restore completato!");
+            }
+            Assert.Equal(1, Db.Count("bktest_copy", "t"));
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM information_schema.SCHEMATA WHERE SCHEMA_NAME = 'bktest_named'"));
+        }
+
+        [Fact]
+        public void NoZip_EndsTheWaitForm_InTheFormAndInRst()
+        {
+            Db.Drop("bktest_copy");
+            using (var dialogs = new Dialogs())
+            using (var restore = new Restore())
+            {
+                restore.Show();
+                Run.Find<TextBox>(restore, "tb_UserID").Text = Db.User;
+                Run.Find<TextBox>(restore, "tb_Password").Text = Db.Password;
+                Assert.ThrowsAny<ArgumentException>(() => Run.Find<Button>(restore, "button3").PerformClick());
+                Assert.True(Run.WaitFormEnded());
+            }
+
+            string missing = Path.Combine(Path.GetDirectoryName(zip), "bktest_missing_01_01_26_000000.zip");
+            Run.Mode(false, true);
+            using (var dialogs = new Dialogs())
+            {
+                Run.Unattended("bktest_copy", Db.Password, missing);
+                dialogs.WaitFor(missing);
+                Assert.True(Run.WaitFormEnded());
+            }
         }
 
         [Fact]

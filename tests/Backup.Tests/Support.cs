@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Backup;
 using MySql.Data.MySqlClient;
 using renvavan.dblayer.config;
+using renvavan.fpgest.global;
 using renvavan.fpgest.global.settings;
 using Xunit;
 
@@ -114,6 +115,27 @@ namespace Backup.Tests
             backupRestore.RunAutoBackUP(Db.Server, db, Db.User, password, Db.Port, last);
             backupRestore.Dispose();
             backupRestore.Close();
+        }
+
+        /// <summary>
+        /// True once no wait form has been open for three seconds in a row, false if that has not
+        /// happened within twenty: the wait form opens on a thread of its own, a moment after the
+        /// run starts it, and stays open until the run ends it.
+        /// </summary>
+        public static bool WaitFormEnded()
+        {
+            DateTime end = DateTime.Now.AddSeconds(20), quiet = DateTime.Now.AddSeconds(3);
+            while (DateTime.Now < end)
+            {
+                bool open;
+                try { open = Application.OpenForms.OfType<FormAttesaMTh2>().Any(); }
+                catch (InvalidOperationException) { open = true; }
+                if (open) quiet = DateTime.Now.AddSeconds(3);
+                else if (DateTime.Now >= quiet) return true;
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            return false;
         }
 
         /// <summary>Unattended backup as Program's BCK branch runs it; returns the zip made.</summary>
