@@ -139,11 +139,10 @@ namespace renvavan.dblayer.config
                 { conf = new Configuration(); }
 
                 IDbConnection dbConn = null;
-                // This line is outside the try, so a null dbc throws NullReferenceException
-                // instead of returning null.
-                string conn_string = "Database = " + dbc.DBName + "; Data Source = " + dbc.DBServer + "; Port = " + dbc.Port + "; User Id = " + dbc.DBUser + "; Password = " + dbc.DBPassword + "; Connection Timeout = 60";
 
                 try {
+                    // Inside the try, so a null dbc (an id not in the file) returns null.
+                    string conn_string = "Database = " + dbc.DBName + "; Data Source = " + dbc.DBServer + "; Port = " + dbc.Port + "; User Id = " + dbc.DBUser + "; Password = " + dbc.DBPassword + "; Connection Timeout = 60";
                     dbConn = new MySqlConnection();
                     dbConn.ConnectionString = conn_string;
                     dbConn.Open();
@@ -162,10 +161,11 @@ namespace renvavan.dblayer.config
             { conf = new Configuration(); }
 
             IDbConnection dbConn = null;
-            string conn_string = "Database = " + dbc.DBName + "; Data Source = " + dbc.DBServer + "; Port = " + dbc.Port + "; User Id = " + dbc.DBUser + "; Password = " + dbc.DBPassword + "; Connection Timeout = 60";
 
             try
             {
+                // noDB leaves the database out, to connect to the server alone.
+                string conn_string = (noDB ? "" : "Database = " + dbc.DBName + "; ") + "Data Source = " + dbc.DBServer + "; Port = " + dbc.Port + "; User Id = " + dbc.DBUser + "; Password = " + dbc.DBPassword + "; Connection Timeout = 60";
                 dbConn = new MySqlConnection();
                 dbConn.ConnectionString = conn_string;
                 dbConn.Open();
@@ -196,7 +196,7 @@ namespace renvavan.dblayer.config
 
             IDbConnection conn = null;
 
-            conn = testConnection(idConnection);
+            conn = testConnection(getDBConfiguration(idConnection), noDB);
 
             return conn;
             

@@ -39,6 +39,8 @@ namespace renvavan.dblayer.config
         /* come il costruttore senza parametri, ma il percorso al file me lo ricevo come parametro */
         public DBConfigCollection(string specificFileToDeserialize)
         {
+            // Changes are saved back to the file that was read.
+            pathFileConfig = specificFileToDeserialize;
             try
             {
                 confs = Backup.Utility.deserializeList(specificFileToDeserialize);
