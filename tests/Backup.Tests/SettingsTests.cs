@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
+using Microsoft.Win32;
 using renvavan.dblayer.config;
+using renvavan.fpgest.global.settings;
 using Xunit;
 
 namespace Backup.Tests
@@ -36,6 +38,57 @@ namespace Backup.Tests
             var conn = Configuration.testConnection("fpgestdb", true);
             Assert.NotNull(conn);
             conn.Close();
+        }
+
+        [Fact]
+        public void SettingsFile_NameWithSpacesFindsTheFile_UnreadableFileIsKeptAndReleased()
+        {
+            new FileRegistrySettingsCollection().SetRegistryValue("bktestapp", "Generale", "Chiave", "valore");
+            Assert.Equal("valore", new FileRegistrySettingsCollection().GetSpecificFileRegistrySettings(" BkTestApp ").GetRegistryValue("Generale", "Chiave", "", false));
+
+            string broken = Path.Combine(FileRegistrySettingsCollection.DirectoryConfiguration, "bktestbrokensettings.xml");
+            File.WriteAllText(broken, "<FileRegistrySettings><KeyValues>");
+            new FileRegistrySettingsCollection().SetRegistryValue("bktestbroken", "Generale", "Chiave", "valore");
+            Assert.Equal("<FileRegistrySettings><KeyValues>", File.ReadAllText(broken));
+            // Throws while the failed read still holds the file open.
+            File.WriteAllText(broken, "");
+        }
+
+        [Fact]
+        public void CompanySettings_FlagIsReadWhereItIsWritten_BranchIsCopiedFromTheNamedCompany()
+        {
+            string root = RegistryApplicationSettings._subKeyName + RegistryApplicationSettings._regkeyapp;
+            RegistryApplicationSettings.ImpostaNomeAziendaCorrente = "bktest";
+            try
+            {
+                RegistryApplicationSettings.ImpegniMagazzinoVisualizzaLogState = true;
+                Assert.True(RegistryApplicationSettings.ImpegniMagazzinoVisualizzaLogState);
+                RegistryApplicationSettings.ImpegniMagazzinoVisualizzaLogState = false;
+                Assert.False(RegistryApplicationSettings.ImpegniMagazzinoVisualizzaLogState);
+            }
+            finally
+            {
+                RegistryApplicationSettings.ImpostaNomeAziendaCorrente = "";
+            }
+
+            Registry.CurrentUser.DeleteSubKeyTree(root + "_bktestB", false);
+            using (RegistryKey source = Registry.CurrentUser.CreateSubKey(root + "_bktestA"))
+            {
+                source.SetValue("Valore", "1");
+                using (RegistryKey group = source.CreateSubKey("Generale"))
+                    group.SetValue("Altro", "2");
+            }
+            try
+            {
+                RegistryApplicationSettings.DuplicaValoriRegistroMultiazienda("bktestA", "bktestB");
+                using (RegistryKey copy = Registry.CurrentUser.OpenSubKey(root + "_bktestB\\Generale"))
+                    Assert.Equal("2", copy.GetValue("Altro"));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(root + "_bktestA", false);
+                Registry.CurrentUser.DeleteSubKeyTree(root + "_bktestB", false);
+            }
         }
     }
 }

@@ -26,6 +26,8 @@ namespace renvavan.fpgest.global.settings
         /// </summary>
         public FileRegistrySettingsCollection.FileRegistrySettings GetSpecificFileRegistrySettings(string AppName)
         {
+            // The file name is made from the same normalized name as the cache key.
+            AppName = AppName.ToLower().Trim();
             if (collectionSet.ContainsKey(AppName.ToLower().Trim()))
             {
                 return collectionSet[AppName.ToLower().Trim()];
@@ -456,10 +458,11 @@ namespace renvavan.fpgest.global.settings
                         Directory.CreateDirectory(Path.GetDirectoryName(pathFile));
                     }
                     _pathFile = pathFile;
-                    StreamWriter streamWriter = new StreamWriter(pathFile, false, System.Text.Encoding.UTF8);
-                    XmlSerializer xmlSerializer = new XmlSerializer(typeof(FileRegistrySettings));
-                    xmlSerializer.Serialize(streamWriter, this);
-                    streamWriter.Close();
+                    using (StreamWriter streamWriter = new StreamWriter(pathFile, false, System.Text.Encoding.UTF8))
+                    {
+                        XmlSerializer xmlSerializer = new XmlSerializer(typeof(FileRegistrySettings));
+                        xmlSerializer.Serialize(streamWriter, this);
+                    }
                     return true;
                 }
                 catch (System.Exception)
@@ -484,11 +487,12 @@ namespace renvavan.fpgest.global.settings
                     {
                         XmlSerializer xmlSerial =
                             new XmlSerializer(typeof(FileRegistrySettings));
-                        StreamReader streamReader =
-                            new StreamReader(pathFile);
-                        fileRegistrySettings =
-                            (FileRegistrySettings)xmlSerial.Deserialize(streamReader);
-                        streamReader.Close();
+                        using (StreamReader streamReader =
+                            new StreamReader(pathFile))
+                        {
+                            fileRegistrySettings =
+                                (FileRegistrySettings)xmlSerial.Deserialize(streamReader);
+                        }
                     }
                     else
                     {
@@ -497,9 +501,13 @@ namespace renvavan.fpgest.global.settings
                 }
                 catch (Exception)
                 {                
+                    // A file with settings that cannot be read gives null, which every caller
+                    // checks for, so that no save replaces it with an empty one.
+                    if (File.Exists(pathFile) && new FileInfo(pathFile).Length > 0)
+                        return null;
                 }
                 // XmlSerializer builds the object without a path, so the path must be restored
-                // here after every load, including the failure path.
+                // here after every load, and after a missing file could not be created.
                 fileRegistrySettings._pathFile = pathFile;
                 return fileRegistrySettings;
             }

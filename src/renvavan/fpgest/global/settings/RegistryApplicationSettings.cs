@@ -805,7 +805,7 @@ namespace renvavan.fpgest.global.settings
                 RegistryKey k_sorg = Registry.CurrentUser.OpenSubKey(RegistryApplicationSettings._subKeyName + _regkeyapp);
                 if (!AziendaSorgente.Equals(""))
                 {
-                    k_sorg = Registry.CurrentUser.OpenSubKey(RegistryApplicationSettings._subKeyName + _regkeyapp + "\\" + AziendaSorgente);
+                    k_sorg = Registry.CurrentUser.OpenSubKey(RegistryApplicationSettings._subKeyName + _regkeyapp + "_" + AziendaSorgente);
                 }
                  
                 try
@@ -867,11 +867,13 @@ namespace renvavan.fpgest.global.settings
                 {
                     // The child key must exist before recursing, because the recursive call opens
                     // it by name and would get null otherwise.
-                    rd.CreateSubKey(_subkey);
+                    rd.CreateSubKey(_subkey).Close();
                     // Passes full names again; the prefix is removed at the top of the next call.
                     DuplicaValori(rs.ToString() + @"\" + _subkey, rd.ToString() +
                         @"\" + _subkey);
                 }
+                rs.Close();
+                rd.Close();
             }
             catch (Exception exc00)
             {
@@ -1044,10 +1046,11 @@ namespace renvavan.fpgest.global.settings
             }
             set
             {
+                // Written under the current root, where the getter reads it.
                 if (value)
-                    RegistryApplicationSettings.saveSettings("fpGest2005", "Generale", "ImpegniMagazzinoVisualizzaLogState", "1");
+                    RegistryApplicationSettings.saveSettings(_regkeyapp, "Generale", "ImpegniMagazzinoVisualizzaLogState", "1");
                 else
-                    RegistryApplicationSettings.saveSettings("fpGest2005", "Generale", "ImpegniMagazzinoVisualizzaLogState", "0");
+                    RegistryApplicationSettings.saveSettings(_regkeyapp, "Generale", "ImpegniMagazzinoVisualizzaLogState", "0");
             }
         }
 
@@ -2373,6 +2376,7 @@ namespace renvavan.fpgest.global.settings
                                 if (!filesWorking.Contains(Convert.ToString(rg1 + @"\" + rg2).ToUpper()))
                                     filesWorking.Add(Convert.ToString(rg1 + @"\" + rg2).ToUpper());
                             }
+                            rk1.Close();
                         }
                     }
                     if (filesWorking.Count > 0)
