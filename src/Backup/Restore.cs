@@ -151,8 +151,9 @@ namespace Backup
             }
             comboBox_server.Text = serverName;
             int portOut = 0;
-            // A port that is not a number becomes 0 here.
-            int.TryParse(port, out portOut);
+            // A port that is not a number leaves the control's current value (TryParse gives 0,
+            // below nud_port's minimum of 1).
+            if (!int.TryParse(port, out portOut)) portOut = (int)nud_port.Value;
             nud_port.Value = (decimal)portOut;
             tb_UserID.Text = userName;
             tb_Password.Text = password;
