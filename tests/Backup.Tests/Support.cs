@@ -168,6 +168,11 @@ namespace Backup.Tests
 
         public Dialogs()
         {
+            // The pointer goes to a corner, off the centred forms: Mono's X11 driver restarts one
+            // shared hover timer on each pointer motion, on whichever UI thread gets it, and the
+            // wait form's thread and the test's racing on it failed a run now and then
+            // (ArgumentNullException from XplatUIX11.KillTimer).
+            Cursor.Position = System.Drawing.Point.Empty;
             thread = new Thread(Watch) { IsBackground = true };
             thread.Start();
         }
