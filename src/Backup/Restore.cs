@@ -48,7 +48,7 @@ namespace Backup
                     comboBox_server.Items.Add(NetworkComputer);
                 }
             }
-            catch (Exception exCombo) { }
+            catch (Exception) { }
         }
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace Backup
                     File.Delete(Application.StartupPath + "\\bin\\" + "dumptemp.sql");
                     File.Delete(Application.StartupPath + "\\bin\\" + "dump_1.sql");
                 }
-                catch (Exception exDel) { }
+                catch (Exception) { }
             
                 MySqlConnection con = Connection.getConnection(tb_UserID.Text, tb_Password.Text, comboBox_server.Text, (int)nud_port.Value);
 
@@ -629,7 +629,7 @@ namespace Backup
                         File.Delete(Application.StartupPath + "\\bin\\" + "dumptemp.sql");
                         File.Delete(Application.StartupPath + "\\bin\\" + "dump_1.sql");
                     }
-                    catch (Exception exDel) { }
+                    catch (Exception) { }
 
                     MySqlConnection con = Connection.getConnection(tb_UserID.Text, tb_Password.Text, comboBox_server.Text, (int)nud_port.Value);
                     // Here the grant runs before the server version is read, unlike the button

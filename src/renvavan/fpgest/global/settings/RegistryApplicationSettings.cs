@@ -178,7 +178,7 @@ namespace renvavan.fpgest.global.settings
                     // A failure here returns "" rather than the "0" default.
                     sret = RegistryApplicationSettings.getSetting(@"CADResource", @"SETTINGS", "ShowLogFile", "0", true).ToString();
                 }
-                catch (Exception ex00)
+                catch (Exception)
                 {
                 }
                 return sret;
@@ -190,7 +190,7 @@ namespace renvavan.fpgest.global.settings
                 {
                     RegistryApplicationSettings.saveSettings(@"CADResource", @"SETTINGS", "ShowLogFile", value);
                 }
-                catch (Exception eex00)
+                catch (Exception)
                 {
                 }
             }
@@ -206,7 +206,7 @@ namespace renvavan.fpgest.global.settings
                     // Colour text in "R;G;B" form, the same separator the colour properties use.
                     sret = RegistryApplicationSettings.getSetting(@"CADResource", @"SETTINGS", "GlassFillColor", "185;233;255", true).ToString();
                 }
-                catch (Exception ex00)
+                catch (Exception)
                 {
                 }
                 return sret;
@@ -222,7 +222,7 @@ namespace renvavan.fpgest.global.settings
                 {
                     sret = RegistryApplicationSettings.getSetting(@"CADResource", @"SETTINGS", "GlassDrawing_OffsetImage", "3", true).ToString();
                 }
-                catch (Exception ex00)
+                catch (Exception)
                 {
                 }
                 return sret;
@@ -344,7 +344,7 @@ namespace renvavan.fpgest.global.settings
                 // Value is in seconds. A missing, empty or non-numeric value yields 120.
                 return Convert.ToInt32(RegistryApplicationSettings.getSetting("Path", "LiveUpdateTotalSecondDifference", "120", true).ToString());
             }
-            catch (Exception exc00)
+            catch (Exception)
             {
                 return 120;
             }
@@ -378,7 +378,7 @@ namespace renvavan.fpgest.global.settings
                 {
                     return RegistryApplicationSettings.getSetting("Generale", "SituazioneArticoliStatiLavoroSelected", "", true).ToString();
                 }
-                catch (Exception exc00)
+                catch (Exception)
                 {
                     return "";
                 }
@@ -744,7 +744,7 @@ namespace renvavan.fpgest.global.settings
                 {
                     value = Convert.ToInt32(RegistryApplicationSettings.getSetting(GroupReg.Generale, "NEURAThreadInterval", "300", true).ToString());
                 }
-                catch (Exception ex00)
+                catch (Exception)
                 {
                 }
                 return value;
@@ -832,11 +832,11 @@ namespace renvavan.fpgest.global.settings
                             DuplicaValori(k_sorg.ToString(), k_dest.ToString());
                     }
                 }
-                catch (Exception exc11)
+                catch (Exception)
                 {
                 }
             }
-            catch (Exception exc00)
+            catch (Exception)
             {
             }
         }
@@ -875,7 +875,7 @@ namespace renvavan.fpgest.global.settings
                 rs.Close();
                 rd.Close();
             }
-            catch (Exception exc00)
+            catch (Exception)
             {
             } 
         }
@@ -897,7 +897,7 @@ namespace renvavan.fpgest.global.settings
                 {
                     ret = Convert.ToInt32(RegistryApplicationSettings.getSetting(GroupReg.Generale, "FormatNumberTotalDecimalShow", "5", true));
                 }
-                catch (Exception exc00)
+                catch (Exception)
                 {
                 }
                 return ret;
@@ -923,7 +923,7 @@ namespace renvavan.fpgest.global.settings
                 {
                     ret = Convert.ToInt32(RegistryApplicationSettings.getSetting(GroupReg.Generale, "FormatNumberFixedZeroShow", "2", true));
                 }
-                catch (Exception exc00)
+                catch (Exception)
                 {
                 }
                 return ret;
@@ -948,7 +948,7 @@ namespace renvavan.fpgest.global.settings
                 {
                     ret = Convert.ToString(RegistryApplicationSettings.getSetting(GroupReg.Generale, "FormatNumberApplyOtherZeroPart", "0", true)).Equals("1");
                 }
-                catch (Exception exc00)
+                catch (Exception)
                 {
 
                 }
@@ -992,7 +992,7 @@ namespace renvavan.fpgest.global.settings
             {
                 return System.Globalization.CultureInfo.CurrentUICulture.DateTimeFormat.GetMonthName(month).ToString();
             }
-            catch (Exception exc0)
+            catch (Exception)
             {
                 return "";
             }
@@ -1192,7 +1192,7 @@ namespace renvavan.fpgest.global.settings
                     return int.Parse(RegistryApplicationSettings.getSetting(GroupReg.Generale,
                         KeyReg.PositionOfLogoOnPersonalImage, "9", true).ToString());
                 }
-                catch (Exception exc00)
+                catch (Exception)
                 {
                     return 9;
                 }
@@ -1246,7 +1246,7 @@ namespace renvavan.fpgest.global.settings
                             Convert.ToInt32(strvalue.Split("|".ToCharArray())[2]));
                     }
                 }
-                catch (Exception ex00)
+                catch (Exception)
                 { 
                 }
                 return ret;
@@ -1886,7 +1886,7 @@ namespace renvavan.fpgest.global.settings
                         }
                     }
                 }
-                catch (Exception exc00)
+                catch (Exception)
                 { 
                 }
                 return ret;
@@ -2049,7 +2049,7 @@ namespace renvavan.fpgest.global.settings
                 buff = fileRegSys.GetRegistryValue(AppName, group, KeyName, Defaultvalue, createIfNotExist);
                 return buff;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 if (createIfNotExist)
                     saveSetting(AppName, group, KeyName, Defaultvalue);
@@ -2155,7 +2155,7 @@ namespace renvavan.fpgest.global.settings
                     value = int.Parse(RegistryApplicationSettings.getSetting(GroupReg.Generale,
                         "LogFolderMaxDimension", "15000", true).ToString());
                 }
-                catch (Exception exc00)
+                catch (Exception)
                 {
                 }
                 return value;
@@ -2276,7 +2276,7 @@ namespace renvavan.fpgest.global.settings
                 Registry.CurrentUser.DeleteSubKeyTree(RegistryApplicationSettings._subKeyName + RegistryApplicationSettings._regkeyapp +
                     @"\" + pathRegistry);
             }
-            catch (Exception exc00)
+            catch (Exception)
             {
             }
         }
@@ -2310,7 +2310,7 @@ namespace renvavan.fpgest.global.settings
                         bDel = false;
                     }
                 }
-                catch (Exception exc11)
+                catch (Exception)
                 {
                 }
 
@@ -2321,7 +2321,7 @@ namespace renvavan.fpgest.global.settings
                      RegistryApplicationSettings._regkeyapp + @"\" + pathRegistry);
                 }
             }
-            catch (Exception exc00)
+            catch (Exception)
             {
             }
         }
@@ -2337,7 +2337,7 @@ namespace renvavan.fpgest.global.settings
             {
                 FileRegistrySettingsCollection.CleanControlSettingsFolder();
             }
-            catch (Exception exc00)
+            catch (Exception)
             {
             }
 
@@ -2389,14 +2389,14 @@ namespace renvavan.fpgest.global.settings
                             {
                                 Registry.CurrentUser.DeleteSubKeyTree(RegistryApplicationSettings._subKeyName + RegistryApplicationSettings._regkeyapp + @"\" + s);
                             }
-                            catch (Exception exc11)
+                            catch (Exception)
                             {
                             }
                         }
                     }
                 }
             }
-            catch (Exception exc000)
+            catch (Exception)
             {
             }
         }
@@ -2412,7 +2412,7 @@ namespace renvavan.fpgest.global.settings
             try
             {
             }
-            catch (Exception exc00)
+            catch (Exception)
             {
             }
             return ret;
