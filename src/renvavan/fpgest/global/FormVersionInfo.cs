@@ -11,12 +11,7 @@ namespace renvavan.fpgest.@global
 	/// </summary>
 	public class FormVersionInfo : Form
 	{
-		private Assembly a = null;
-		private AssemblyCopyrightAttribute aca = null;
-		private AssemblyCompanyAttribute acma = null;
-		private AssemblyProductAttribute apa = null;
-		private AssemblyVersionAttribute ava = null;
-		private AssemblyFileVersionAttribute afa = null;
+		private Assembly assembly = null;
         private Label lb_pname;
         private Label lb_ver;
         private Label lb_comp;
@@ -26,39 +21,39 @@ namespace renvavan.fpgest.@global
         private PictureBox pictureBox1;
         private PictureBox pictureBox2;
 
-        public AssemblyCopyrightAttribute Aca
+        public AssemblyCopyrightAttribute CopyrightAttribute
         {
             get { 
-                var attributes = a.GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
+                var attributes = assembly.GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
                 return (AssemblyCopyrightAttribute)attributes[0];
             }
         }
 
-        public AssemblyCompanyAttribute Acma
+        public AssemblyCompanyAttribute CompanyAttribute
         {
             get
             {
                 // Indexing [0] throws IndexOutOfRangeException when the assembly lacks the
                 // attribute. The same applies to the other properties.
-                var attributes = a.GetCustomAttributes(typeof(AssemblyCompanyAttribute), false);
+                var attributes = assembly.GetCustomAttributes(typeof(AssemblyCompanyAttribute), false);
                 return (AssemblyCompanyAttribute)attributes[0];
             }
         }
 
-        public AssemblyProductAttribute Apa
+        public AssemblyProductAttribute ProductAttribute
         {
             get { 
-                var attributes = a.GetCustomAttributes(typeof(AssemblyProductAttribute), false);
+                var attributes = assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false);
                 return (AssemblyProductAttribute)attributes[0];
             }
         }
 
-        public AssemblyFileVersionAttribute Ava
+        public AssemblyFileVersionAttribute FileVersionAttribute
         {
             get { 
                 // Reads the file version, so label2 shows AssemblyFileVersion and not
                 // AssemblyVersion.
-                var attributes = a.GetCustomAttributes(typeof(AssemblyFileVersionAttribute), false);
+                var attributes = assembly.GetCustomAttributes(typeof(AssemblyFileVersionAttribute), false);
                 return (AssemblyFileVersionAttribute)attributes[0];
             }
         }
@@ -68,15 +63,15 @@ namespace renvavan.fpgest.@global
 		public FormVersionInfo(Type baseType)
 		{
 			this.InitializeComponent();
-            a = System.Reflection.Assembly.GetAssembly(baseType);
+            assembly = System.Reflection.Assembly.GetAssembly(baseType);
 			
             // Labels are set in order, so a missing company attribute also leaves product and
             // version at their resource text.
             try
             {
-                this.label3.Text = this.Acma.Company;
-                this.label1.Text = this.Apa.Product;
-                this.label2.Text = this.Ava.Version;
+                this.label3.Text = this.CompanyAttribute.Company;
+                this.label1.Text = this.ProductAttribute.Product;
+                this.label2.Text = this.FileVersionAttribute.Version;
             }
             catch (Exception)
             {
