@@ -146,7 +146,7 @@ namespace renvavan.dblayer.config
                     dbConn = new MySqlConnection();
                     dbConn.ConnectionString = conn_string;
                     dbConn.Open();
-                    return (MySqlConnection)dbConn;
+                    return dbConn;
                 }
                 catch (Exception)
                 {
@@ -169,7 +169,7 @@ namespace renvavan.dblayer.config
                 dbConn = new MySqlConnection();
                 dbConn.ConnectionString = conn_string;
                 dbConn.Open();
-                return (MySqlConnection)dbConn;
+                return dbConn;
             }
             catch (Exception)
             {
@@ -194,12 +194,7 @@ namespace renvavan.dblayer.config
             if (conf == null)
             { conf = new Configuration(); }
 
-            IDbConnection conn = null;
-
-            conn = testConnection(getDBConfiguration(idConnection), noDB);
-
-            return conn;
-            
+            return testConnection(getDBConfiguration(idConnection), noDB);
         }
 
 

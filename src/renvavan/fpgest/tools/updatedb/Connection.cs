@@ -22,7 +22,6 @@ namespace renvavan.fpgest.tools.updatedb
 		/// </summary>
 		public static MySqlConnection getConnection(string userRoot, string passwordRoot, string hostName, int port)
 		{
-			MySqlConnection result;
 			try
 			{
 				MySqlConnection mySqlConnection = new MySqlConnection();
@@ -33,13 +32,12 @@ namespace renvavan.fpgest.tools.updatedb
 				Connection.server = hostName;
 				Connection.portN = port;
 				Connection.conn = mySqlConnection;
-				result = mySqlConnection;
+				return mySqlConnection;
 			}
 			catch (Exception)
 			{
-				result = null;
+				return null;
 			}
-			return result;
 		}
 
 		/// <summary>
@@ -48,27 +46,24 @@ namespace renvavan.fpgest.tools.updatedb
 		/// </summary>
 		public static MySqlConnection getConnection(string userRoot, string passwordRoot, string hostName, int port, string dbName)
 		{
-			MySqlConnection result;
 			try
 			{
 				MySqlConnection mySqlConnection = new MySqlConnection();
 				mySqlConnection.ConnectionString = Connection.getConnectionString(userRoot, passwordRoot, hostName, port, dbName);
 				mySqlConnection.Open();
-				result = mySqlConnection;
+				return mySqlConnection;
 			}
 			catch (Exception)
 			{
-				result = null;
+				return null;
 			}
-			return result;
 		}
 
 		public static string getConnectionString(string userRoot, string passwordRoot, string hostName, int port)
 		{
-			string result = "";
 			// Example: host "db1", port 3306 and user "root" give "Data Source = db1; Port =
 			// 3306;User Id = root; Password = ...;".
-			result = string.Concat(new object[]
+			return string.Concat(new object[]
 			{
 				"Data Source = ",
 				hostName,
@@ -80,13 +75,11 @@ namespace renvavan.fpgest.tools.updatedb
 				passwordRoot,
 				";"
 			});
-			return result;
 		}
 
 		public static string getConnectionString(string userRoot, string passwordRoot, string hostName, int port, string dbName)
 		{
-			string result = "";
-			result = string.Concat(new object[]
+			return string.Concat(new object[]
 			{
 				"Database = ",
 				dbName,
@@ -100,7 +93,6 @@ namespace renvavan.fpgest.tools.updatedb
 				passwordRoot,
 				";"
 			});
-			return result;
 		}
 	}
 }
