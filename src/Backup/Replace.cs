@@ -4,13 +4,13 @@ namespace Backup
 {
     public class Replace
     {
-        private string matchWorld = "";
+        private string matchWord = "";
         private string replacement = "";
         private string originFile = "";
         private string destFile = "";
-        public Replace(string matchWorld, string replacement, string originFile, string destFile)
+        public Replace(string matchWord, string replacement, string originFile, string destFile)
         {
-            this.matchWorld = matchWorld;
+            this.matchWord = matchWord;
             this.replacement = replacement;
             this.originFile = originFile;
             this.destFile = destFile;
@@ -23,9 +23,9 @@ namespace Backup
                 string buffer = "";
                 while ((buffer = reader.ReadLine()) != null)
                 {
-                    if (!matchWorld.Equals(""))
+                    if (!matchWord.Equals(""))
                     {
-                        buffer = buffer.Replace(matchWorld, replacement);
+                        buffer = buffer.Replace(matchWord, replacement);
                     }
                     writer.WriteLine(buffer);
                 }

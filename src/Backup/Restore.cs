@@ -107,45 +107,44 @@ namespace Backup
 
             foreach (string line in lines)
             {
-                string serLine = line;
                 if (line.StartsWith("2"))
                 {
-                    string[] test = line.Split(new string[] { ":" }, StringSplitOptions.None);
-                    if (test != null)
-                        if (test.Length > 2)
+                    string[] parts = line.Split(new string[] { ":" }, StringSplitOptions.None);
+                    if (parts != null)
+                        if (parts.Length > 2)
                         {
-                            serverName = test[2];
+                            serverName = parts[2];
                         }                    
                 }
 
                 if (line.StartsWith("3"))
                 {
-                    string[] test = line.Split(new string[] { ":" }, StringSplitOptions.None);
-                    if (test != null)
-                        if (test.Length > 2)
+                    string[] parts = line.Split(new string[] { ":" }, StringSplitOptions.None);
+                    if (parts != null)
+                        if (parts.Length > 2)
                         {
-                            port = test[2];
+                            port = parts[2];
                         }
                 }
 
 
                 if (line.StartsWith("6"))
                 {
-                    string[] test = line.Split(new string[] { ":" }, StringSplitOptions.None);
-                    if (test != null)
-                        if (test.Length > 2)
+                    string[] parts = line.Split(new string[] { ":" }, StringSplitOptions.None);
+                    if (parts != null)
+                        if (parts.Length > 2)
                         {
-                            userName = test[2];
+                            userName = parts[2];
                         }
                 }
 
                 if (line.StartsWith("7"))
                 {
-                    string[] test = line.Split(new string[] { ":" }, StringSplitOptions.None);
-                    if (test != null)
-                        if (test.Length > 2)
+                    string[] parts = line.Split(new string[] { ":" }, StringSplitOptions.None);
+                    if (parts != null)
+                        if (parts.Length > 2)
                         {
-                            password = test[2];
+                            password = parts[2];
                         }
                 }
             }
@@ -154,7 +153,7 @@ namespace Backup
             // A port that is not a number leaves the control's current value (TryParse gives 0,
             // below nud_port's minimum of 1).
             if (!int.TryParse(port, out portOut)) portOut = (int)nud_port.Value;
-            nud_port.Value = (decimal)portOut;
+            nud_port.Value = portOut;
             tb_UserID.Text = userName;
             tb_Password.Text = password;
         }
@@ -198,7 +197,7 @@ namespace Backup
         private void button3_Click(object sender, EventArgs e)
         {
             activeWait = true;
-            if ( !checkDataBAse() ) return;
+            if ( !checkDatabase() ) return;
             startWaitForm();
             FastZip fastZip = new FastZip();
 
@@ -236,17 +235,17 @@ namespace Backup
                 // blanked. Each pass reads the previous pass's output, so their order and file
                 // names must stay in step. Names are matched with their backticks, so only quoted
                 // identifiers change.
-                Replace checkPag = new Replace("`" + tb_dbFileBackup.Text + "`", "`" + tb_NuovoNomeDB.Text + "`",
+                Replace replace = new Replace("`" + tb_dbFileBackup.Text + "`", "`" + tb_NuovoNomeDB.Text + "`",
                     Application.StartupPath + "\\Backup\\" + fileToRestore, Application.StartupPath + "\\bin\\dumptemp.sql");
-                checkPag.save();
+                replace.save();
 
-                checkPag = new Replace("`root`", "`" + tb_UserID.Text + "`",
+                replace = new Replace("`root`", "`" + tb_UserID.Text + "`",
                     Application.StartupPath + "\\bin\\" + "dumptemp.sql", Application.StartupPath + "\\bin\\" + "dump_1.sql");
-                checkPag.save();
+                replace.save();
 
-                checkPag = new Replace("USING BTREE", " ",
+                replace = new Replace("USING BTREE", " ",
                     Application.StartupPath + "\\bin\\" + "dump_1.sql", Application.StartupPath + "\\bin\\" + "dump1.sql");
-                checkPag.save();
+                replace.save();
 
                 // Only the intermediate files are removed; dump1.sql stays as the final output. A
                 // failed delete is ignored because it does not affect the restore.
@@ -291,7 +290,7 @@ namespace Backup
         }
 
         // verifico l'esistenza del database
-        private bool checkDataBAse()
+        private bool checkDatabase()
         {
             // "use" succeeds only when the schema exists, so its result is the existence test.
             // Backticks in the name are doubled so the name stays one quoted identifier.
@@ -455,7 +454,7 @@ namespace Backup
             string userName = tb_UserID.Text;
             string password = tb_Password.Text;
             List<string> lines = new List<string>();
-            List<string> args = new List<string>();
+            List<string> newLines = new List<string>();
 
 
             StreamReader reader = new StreamReader(filePath);
@@ -468,56 +467,56 @@ namespace Backup
 
             foreach (string line in lines)
             {
-                string serLine = line;
+                string newLine = line;
                 if (line.StartsWith("1"))
                 {
-                    string[] test = line.Split(new string[] { ":" }, StringSplitOptions.None);
-                    test[2] = fileName;
-                    serLine = test[0] + ":" + test[1] + ":" + test[2];
+                    string[] parts = line.Split(new string[] { ":" }, StringSplitOptions.None);
+                    parts[2] = fileName;
+                    newLine = parts[0] + ":" + parts[1] + ":" + parts[2];
                 }
 
                 if (line.StartsWith("2"))
                 {
-                    string[] test = line.Split(new string[] { ":" }, StringSplitOptions.None);
-                    test[2] = serverName;
-                    serLine = test[0] + ":" + test[1] + ":" + test[2];
+                    string[] parts = line.Split(new string[] { ":" }, StringSplitOptions.None);
+                    parts[2] = serverName;
+                    newLine = parts[0] + ":" + parts[1] + ":" + parts[2];
                 }
 
                 if (line.StartsWith("3"))
                 {
-                    string[] test = line.Split(new string[] { ":" }, StringSplitOptions.None);
-                    test[2] = port;
-                    serLine = test[0] + ":" + test[1] + ":" + test[2];
+                    string[] parts = line.Split(new string[] { ":" }, StringSplitOptions.None);
+                    parts[2] = port;
+                    newLine = parts[0] + ":" + parts[1] + ":" + parts[2];
                 }
 
                 if (line.StartsWith("4"))
                 {
-                    string[] test = line.Split(new string[] { ":" }, StringSplitOptions.None);
-                    test[2] = oldDbName;
-                    serLine = test[0] + ":" + test[1] + ":" + test[2];
+                    string[] parts = line.Split(new string[] { ":" }, StringSplitOptions.None);
+                    parts[2] = oldDbName;
+                    newLine = parts[0] + ":" + parts[1] + ":" + parts[2];
                 }
 
                 if (line.StartsWith("5"))
                 {
-                    string[] test = line.Split(new string[] { ":" }, StringSplitOptions.None);
-                    test[2] = dbName;
-                    serLine = test[0] + ":" + test[1] + ":" + test[2];
+                    string[] parts = line.Split(new string[] { ":" }, StringSplitOptions.None);
+                    parts[2] = dbName;
+                    newLine = parts[0] + ":" + parts[1] + ":" + parts[2];
                 }
 
                 if (line.StartsWith("6"))
                 {
-                    string[] test = line.Split(new string[] { ":" }, StringSplitOptions.None);
-                    test[2] = userName;
-                    serLine = test[0] + ":" + test[1] + ":" + test[2];
+                    string[] parts = line.Split(new string[] { ":" }, StringSplitOptions.None);
+                    parts[2] = userName;
+                    newLine = parts[0] + ":" + parts[1] + ":" + parts[2];
                 }
 
                 if (line.StartsWith("7"))
                 {
-                    string[] test = line.Split(new string[] { ":" }, StringSplitOptions.None);
-                    test[2] = password;
-                    serLine = test[0] + ":" + test[1] + ":" + test[2];
+                    string[] parts = line.Split(new string[] { ":" }, StringSplitOptions.None);
+                    parts[2] = password;
+                    newLine = parts[0] + ":" + parts[1] + ":" + parts[2];
                 }
-                args.Add(serLine);
+                newLines.Add(newLine);
             }
 
             // The file is deleted before it is rewritten and then marked hidden. Writing over an
@@ -527,14 +526,13 @@ namespace Backup
 
             StreamWriter writer = new StreamWriter(filePath);
 
-            foreach (string line in args)
+            foreach (string line in newLines)
             {
                 writer.WriteLine(line);
             }
             writer.Close();
             //settare hidden attribute
-            FileAttributes attribute = FileAttributes.Hidden;
-            File.SetAttributes(filePath, attribute);
+            File.SetAttributes(filePath, FileAttributes.Hidden);
         }
 
         private void standardPasswordPerFPDealerToolStripMenuItem_Click(object sender, EventArgs e)
@@ -593,7 +591,7 @@ namespace Backup
                 tb_NuovoNomeDB.Text = dbName;
 
                 activeWait = true;
-                if (!checkDataBAse()) return;
+                if (!checkDatabase()) return;
                 startWaitForm();
                 FastZip fastZip = new FastZip();
 
@@ -612,17 +610,17 @@ namespace Backup
 
                 if (File.Exists(Path.Combine(Path.Combine(Application.StartupPath, "Backup"), fileToRestore)))
                 {
-                    Replace checkPag = new Replace("`" + tb_dbFileBackup.Text + "`", "`" + tb_NuovoNomeDB.Text + "`",
+                    Replace replace = new Replace("`" + tb_dbFileBackup.Text + "`", "`" + tb_NuovoNomeDB.Text + "`",
                         Application.StartupPath + "\\Backup\\" + fileToRestore, Application.StartupPath + "\\bin\\dumptemp.sql");
-                    checkPag.save();
+                    replace.save();
 
-                    checkPag = new Replace("`root`", "`" + tb_UserID.Text + "`",
+                    replace = new Replace("`root`", "`" + tb_UserID.Text + "`",
                         Application.StartupPath + "\\bin\\" + "dumptemp.sql", Application.StartupPath + "\\bin\\" + "dump_1.sql");
-                    checkPag.save();
+                    replace.save();
 
-                    checkPag = new Replace("USING BTREE", " ",
+                    replace = new Replace("USING BTREE", " ",
                         Application.StartupPath + "\\bin\\" + "dump_1.sql", Application.StartupPath + "\\bin\\" + "dump1.sql");
-                    checkPag.save();
+                    replace.save();
 
                     try
                     {
