@@ -28,16 +28,16 @@ namespace renvavan.fpgest.global.settings
         {
             // The file name is made from the same normalized name as the cache key.
             AppName = AppName.ToLower().Trim();
-            if (collectionSet.ContainsKey(AppName.ToLower().Trim()))
+            if (collectionSet.ContainsKey(AppName))
             {
-                return collectionSet[AppName.ToLower().Trim()];
+                return collectionSet[AppName];
             }
             else
             {
                 FileRegistrySettings fileRegistrySettings = FileRegistrySettings.Deserialize(_dirConf + "\\" + AppName + "settings.xml");
                 if (fileRegistrySettings != null)
                 {
-                    collectionSet.Add(AppName.ToLower().Trim(), fileRegistrySettings);
+                    collectionSet.Add(AppName, fileRegistrySettings);
                 }
                 return fileRegistrySettings;
             }

@@ -114,7 +114,7 @@ namespace renvavan.fpgest.global.settings
 
         private static string _aziName = "";
 
-        public static string _rgkypp = "FpGest2005";
+        public static string _regkeyappRoot = "FpGest2005";
         /// <summary>
         /// Store root for the current company. With _aziName empty it is "FpGest2005"; after
         /// ImpostaNomeAziendaCorrente = "X" it becomes "FpGest2005_X". Every getSetting/saveSetting
@@ -127,11 +127,11 @@ namespace renvavan.fpgest.global.settings
             {
                 if (_aziName.ToString().Equals(""))
                 {
-                    return _rgkypp;
+                    return _regkeyappRoot;
                 }
                 else 
                 {
-                    return _rgkypp + "_" + _aziName;
+                    return _regkeyappRoot + "_" + _aziName;
                 }
             }
         }
@@ -283,9 +283,6 @@ namespace renvavan.fpgest.global.settings
         {
             get
             {
-                int groupRegG = Convert.ToInt32(GroupReg.FiltroDate);
-                int keyTarg = Convert.ToInt32(KeyReg.ORDFORNDATAINFI);
-
                 // Default filter range is 1 January through 31 December of the current year,
                 // joined as "from|to". Each date is formatted with the current culture's
                 // DateTime.ToString, so the stored text depends on the culture and includes a
@@ -293,8 +290,8 @@ namespace renvavan.fpgest.global.settings
                 string DataDalValore = new DateTime(DateTime.Today.Year, 1, 1).Date.ToString();
                 string DataAlValore = "|" + new DateTime(DateTime.Today.Year, 12, 31).Date.ToString();
 
-                string value = RegistryApplicationSettings.getSetting((GroupReg)groupRegG,
-                    (KeyReg)keyTarg, DataDalValore + DataAlValore, true).ToString();
+                string value = RegistryApplicationSettings.getSetting(GroupReg.FiltroDate,
+                    KeyReg.ORDFORNDATAINFI, DataDalValore + DataAlValore, true).ToString();
 
                 return value;
             }
@@ -312,16 +309,13 @@ namespace renvavan.fpgest.global.settings
         {
             get
             {
-                int groupRegG = Convert.ToInt32(GroupReg.FiltroDate);
-                int keyTarg = Convert.ToInt32(KeyReg.CONSDTINFI);
-
                 // Same year-wide "from|to" default as the supplier-order filter, formatted with
                 // the current culture.
                 string DataDalValore = new DateTime(DateTime.Today.Year, 1, 1).Date.ToString();
                 string DataAlValore = "|" + new DateTime(DateTime.Today.Year, 12, 31).Date.ToString();
 
-                string value = RegistryApplicationSettings.getSetting((GroupReg)groupRegG,
-                    (KeyReg)keyTarg, DataDalValore + DataAlValore, true).ToString();
+                string value = RegistryApplicationSettings.getSetting(GroupReg.FiltroDate,
+                    KeyReg.CONSDTINFI, DataDalValore + DataAlValore, true).ToString();
 
                 return value;
             }
@@ -357,9 +351,7 @@ namespace renvavan.fpgest.global.settings
         {
             get
             {
-                string ret = "";
-                ret = RegistryApplicationSettings.getSetting("ServerInstallationInfo", "ServerInstallationDate", "", true).ToString();
-                return ret;
+                return RegistryApplicationSettings.getSetting("ServerInstallationInfo", "ServerInstallationDate", "", true).ToString();
             }
             set
             {
