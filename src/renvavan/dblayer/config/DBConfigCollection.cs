@@ -140,17 +140,17 @@ namespace renvavan.dblayer.config
         /// </summary>
         public void modifyDBConfig(DBConfiguration dbconfToMod)
         {
-            DBConfiguration oltDBC = null;
+            DBConfiguration oldDBC = null;
             foreach (DBConfiguration DBC in confs)
             {
                 if (DBC.IdConfig.Equals(dbconfToMod.IdConfig))
                 {
-                    oltDBC = DBC;
+                    oldDBC = DBC;
                 }
             }
-            if (oltDBC != null)
+            if (oldDBC != null)
             {
-                confs.Remove(oltDBC);
+                confs.Remove(oldDBC);
                 confs.Add(dbconfToMod);
                 Backup.Utility.serializeList(confs, pathFileConfig);
             }
@@ -159,17 +159,17 @@ namespace renvavan.dblayer.config
         public void addDBConfigToFile(DBConfiguration dbconf)
         {
             // mi assicuro che non sia già presente un DBC con lo stesso id,se presente lo elimino
-            DBConfiguration dbc3 = null;
+            DBConfiguration oldDBC = null;
             foreach (DBConfiguration dbc in confs)
             {
                 if (dbc.IdConfig.Equals(dbconf.IdConfig))
                 {
-                    dbc3 = dbc;
+                    oldDBC = dbc;
                 }
             }
-            if (dbc3 != null)
+            if (oldDBC != null)
             {
-                confs.Remove(dbc3);
+                confs.Remove(oldDBC);
             }
 
             // conto quanti elementi ci sono prima e dopo 
@@ -183,20 +183,20 @@ namespace renvavan.dblayer.config
             // se ci sono elementi nella lista
             else
             {
-                DBConfiguration dbc2 = null;
+                DBConfiguration newDBC = null;
                 // verifico che non sia già presente un elemento con lo stesso id di dbconf
                 foreach (DBConfiguration dbc in confs)
                 {
                     if (!dbc.IdConfig.Equals(dbconf.IdConfig))
                     {
-                        dbc2 = dbconf;
+                        newDBC = dbconf;
                     }
                 }
 
                 // se non c'è aggiungo alla lista
-                if (dbc2 != null)
+                if (newDBC != null)
                 {
-                    confs.Add(dbc2);
+                    confs.Add(newDBC);
                 }
 
                 // controllo se è stato aggiunto un elemento ulteriore alla lista
