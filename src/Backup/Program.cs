@@ -34,13 +34,13 @@ namespace Backup
                 if (args[1].Equals("BCK", StringComparison.InvariantCultureIgnoreCase))
                 {
                     //For Backup only
-                    string[] output = args[2].Split("|".ToCharArray());
+                    string[] parameters = args[2].Split("|".ToCharArray());
                     _BackUpMode = true;
                     _RestoreMode = false;
-                    _backUPDestFolder = output[5];
+                    _backUPDestFolder = parameters[5];
                     BackupRestore backupRestore = new BackupRestore();
                     backupRestore.init();
-                    backupRestore.RunAutoBackUP(output[0], output[1], output[2], output[3], output[4], output[5]);
+                    backupRestore.RunAutoBackUP(parameters[0], parameters[1], parameters[2], parameters[3], parameters[4], parameters[5]);
                     backupRestore.Dispose();
                     backupRestore.Close();
                     backupRestore = null;
@@ -51,10 +51,10 @@ namespace Backup
                     //For Restore only
                     _BackUpMode = false;
                     _RestoreMode = true;
-                    string[] output = args[2].Split("|".ToCharArray());
+                    string[] parameters = args[2].Split("|".ToCharArray());
                     BackupRestore backupRestore = new BackupRestore();
                     backupRestore.init();
-                    backupRestore.RunAutoBackUP(output[0], output[1], output[2], output[3], output[4], output[5]);
+                    backupRestore.RunAutoBackUP(parameters[0], parameters[1], parameters[2], parameters[3], parameters[4], parameters[5]);
                     backupRestore.Dispose();
                     backupRestore.Close();
                     backupRestore = null;
